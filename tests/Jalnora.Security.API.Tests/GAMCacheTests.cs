@@ -108,5 +108,16 @@ namespace Jalnora.Security.API.Tests
             Assert.Equal("", GAMCache.getCached("low", "k0"));
             Assert.Equal("k1", GAMCache.getCached("low", "k1"));
         }
+
+        [Fact]
+        public void aLoweredLimitIsKeptOnTheNextAdd()
+        {
+            GAMCache.setmaxitems("lowered", 300);
+            fill("lowered", 0, 299);
+            GAMCache.setmaxitems("lowered", 150);
+            fill("lowered", 300, 300);
+            Assert.Equal("", GAMCache.getCached("lowered", "k150"));
+            Assert.Equal("k151", GAMCache.getCached("lowered", "k151"));
+        }
     }
 }

@@ -54,11 +54,11 @@ namespace Jalnora.Security.API.Cache
                     {
                         itemsCache[Key] = Value;
                         itemsKeys.Add(Key);
-                        if (itemsCache.Count > maxsize)
+                        while (itemsCache.Count > maxsize)
                         {
                             // itemsKeys keeps insertion order, so index 0 is the oldest entry.
-                            // Only one entry is dropped per add, which can leave the count above a
-                            // limit that was lowered after it filled.
+                            // Entries are dropped until the count is back at the limit, even one
+                            // that was lowered after the group filled.
                             removeCache(itemsKeys[0]);//remove the first added key to follow datastructre FIFO
                         }
                     }
